@@ -1,0 +1,18 @@
+using Com.Google.Android.Gms.Games.Stats;
+
+namespace Com.Google.Android.Gms.Games.Stats {
+	/// <summary>
+	/// Player statistics returned by Play Games services, as averages, counts and percentiles.
+	/// </summary>
+	public interface PlayerStats
+		{
+
+		float getAverageSessionLength();
+		float getChurnProbability();
+		int getDaysSinceLastPlayed();
+		int getNumberOfPurchases();
+		int getNumberOfSessions();
+		float getSessionPercentile();
+		float getSpendPercentile();
+		}
+}
