@@ -705,7 +705,7 @@ public class ScoreControl : MonoBehaviour {
 			if(Stt.turn == 1)
 			{		
 				// After a strike in frame 10 the strike in frame 9 gets its second bonus here;
-				// after a spare in frame 10 frame 9 gets this roll added.
+				// after a spare in frame 10 this roll counts for frame 10 alone.
 				if(lst_diemso[9].Trangthai==1)
 				{
 					if(lst_diemso[8].Trangthai==1)
@@ -713,11 +713,6 @@ public class ScoreControl : MonoBehaviour {
 						lst_diemso[8].Tongdiem+= Stt.pin_number;
 						score_turn[26].text = lst_diemso[8].Tongdiem+string.Empty;
 					}
-				}
-				else if(lst_diemso[9].Trangthai==2)
-				{
-					lst_diemso[8].Tongdiem+= Stt.pin_number;
-					score_turn[26].text = lst_diemso[8].Tongdiem+string.Empty;
 				}
 
 				score_turn[30].text = Stt.pin_number+string.Empty;

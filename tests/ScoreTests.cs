@@ -41,6 +41,15 @@ public class ScoreTests
 	}
 
 	[Fact]
+	public void bonusRollAfterASpareInFrameTenCountsForFrameTenOnly()
+	{
+		Scene scene = Game.play(Game.repeat(5, 22));
+		Assert.Equal("15", Game.cell(scene, 26));
+		Assert.Equal("15", Game.cell(scene, 29));
+		Assert.Equal("150", scene.scorecontrol.t_scorecurrent.text);
+	}
+
+	[Fact]
 	public void perfectGameIsThreeHundred()
 	{
 		Scene scene = Game.play(Game.repeat(10, 11));
