@@ -716,8 +716,9 @@ public class ScoreControl : MonoBehaviour {
 				}
 
 				score_turn[30].text = Stt.pin_number+string.Empty;
-				// A strike on the bonus roll sets frame 10 to a fixed 30 rather than adding 10.
-				if(Stt.pin_number==10) lst_diemso[9].Tongdiem = 30;
+				// After a strike in frame 10, a strike on the bonus roll sets frame 10 to a fixed 30
+				// rather than adding 10.
+				if(Stt.pin_number==10&&lst_diemso[9].Trangthai==1) lst_diemso[9].Tongdiem = 30;
 				else lst_diemso[9].Tongdiem+= Stt.pin_number;
 				score_turn[29].text = lst_diemso[9].Tongdiem+string.Empty;
 

@@ -50,6 +50,15 @@ public class ScoreTests
 	}
 
 	[Fact]
+	public void strikeOnTheBonusRollAfterASpareInFrameTenAddsTen()
+	{
+		Scene scene = Game.play(Game.repeat(0, 18));
+		Game.roll(scene, 5, 5, 10);
+		Assert.Equal("20", Game.cell(scene, 29));
+		Assert.Equal("20", scene.scorecontrol.t_scorecurrent.text);
+	}
+
+	[Fact]
 	public void perfectGameIsThreeHundred()
 	{
 		Scene scene = Game.play(Game.repeat(10, 11));
