@@ -1,5 +1,3 @@
-using Com.Google.Android.Gms.Games.Stats;
-
 namespace Com.Google.Android.Gms.Games.Stats {
 	/// <summary>
 	/// Player statistics returned by Play Games services, as averages, counts and percentiles.
