@@ -31,7 +31,7 @@ public class ScoreControl : MonoBehaviour {
 		// Every slot of score_turn must be assigned in the inspector, or this loop throws on the
 		// first empty one.
 		for (int i=0;i<score_turn.Length;i++) score_turn[i].text = string.Empty;//reset bảng điểm
-		for (int i=0;i<10;i++) lst_diemso[i] = new ScoreDTO();
+		for (int i=0;i<lst_diemso.Length;i++) lst_diemso[i] = new ScoreDTO();
 
 		// Font size scales with screen width: on a 1080 pixel wide screen, 1080 * 0.02 * 3 gives
 		// 64.
